@@ -1,7 +1,7 @@
 using SolvoRio.Library;
 using SolvoRio.Library.DBLayer;
 using SolvoRio.Library_Resources;
-using SolvoRio.ZallaZo.EMS_House.CargoItemTrx;
+using static SolvoRio.ZallaZo.EMS_House.CargoItemTrx;
 using SolvoRio.CALVIVIO.BaseClass;
 using System;
 using System.Data;

@@ -1,6 +1,6 @@
 using SolvoRio.Library.DBLayer;
 using SolvoRio.Library_Resources;
-using SolvoRio.ZallaZo.EMS_Share.JobTrx;
+using static SolvoRio.ZallaZo.EMS_Share.JobTrx;
 using SolvoRio.CALVIVIO.BaseClass;
 using System;
 using System.Data;

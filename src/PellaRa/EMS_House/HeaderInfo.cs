@@ -4,7 +4,7 @@ using SolvoRio.CALVIVIO.BaseClass;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using SolvoRio.ZallaZo.EMS_House.HouseMFT_Trx;
+using static SolvoRio.ZallaZo.EMS_House.HouseMFT_Trx;
 using SolvoRio.Library_Resources;
 namespace SolvoRio.PellaRa.EMS_House
 {

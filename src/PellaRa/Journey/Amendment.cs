@@ -52,7 +52,7 @@ namespace SolvoRio.PellaRa.Journey
             /// <summary>
             /// This records the static details regard on static fieldname using DBAdapter method.
             /// </summary>
-            public bool SaveRecord_DBAdapter(Library_Resources.Appl_TableKey _Key, ref DBLayer.DBLayer_Value _DBLayer, ZallaZo.Journey.RectifyTrx.Correction _Info)
+            public bool SaveRecord_DBAdapter(Library_Resources.Appl_TableKey _Key, ref Library.DBLayer.DBLayer_Value _DBLayer, ZallaZo.Journey.RectifyTrx.Correction _Info)
             {
                 bool res = false;
 

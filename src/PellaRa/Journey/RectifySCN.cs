@@ -5,7 +5,7 @@ using System.Data;
 using SolvoRio.RA_Define;
 using SolvoRio.Library;
 using SolvoRio.Library_Resources;
-using SolvoRio.ZallaZo.Journey.RectifyTrx;
+using static SolvoRio.ZallaZo.Journey.RectifyTrx;
 
 using ApplClass = SolvoRio.CE_EMS.ApplClass;
 

@@ -51,7 +51,7 @@ namespace SolvoRio.PellaRa.Journey
             /// <summary>
             /// This records the static details regard on static fieldname using DBAdapter method.
             /// </summary>
-            public bool SaveRecord_DBAdapter(Library_Resources.Appl_TableKey _Key, ref DBLayer.DBLayer_Value _DBLayer, ZallaZo.EMS_Share.TrxClass.SubmitTrx _Info)
+            public bool SaveRecord_DBAdapter(Library_Resources.Appl_TableKey _Key, ref Library.DBLayer.DBLayer_Value _DBLayer, ZallaZo.EMS_Share.TrxClass.SubmitTrx _Info)
             {
                 bool res = false;
 

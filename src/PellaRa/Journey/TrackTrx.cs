@@ -49,7 +49,7 @@ namespace SolvoRio.PellaRa.Journey
             /// <summary>
             /// This records the static details regard on static fieldname using DBAdapter method.
             /// </summary>
-            public bool SaveRecord_DBAdapter(Library_Resources.Appl_TableKey _Key, ref DBLayer.DBLayer_Value _DBLayer, ZallaZo.Journey.TrackTrx.SCN_eTrack _Info)
+            public bool SaveRecord_DBAdapter(Library_Resources.Appl_TableKey _Key, ref Library.DBLayer.DBLayer_Value _DBLayer, ZallaZo.Journey.TrackTrx.SCN_eTrack _Info)
             {
                 bool res = false;
 
@@ -148,7 +148,7 @@ namespace SolvoRio.PellaRa.Journey
             /// <summary>
             /// This records the static details regard on static fieldname using DBAdapter method.
             /// </summary>
-            public bool SaveRecord_DBAdapter(Library_Resources.Appl_TableKey _Key, ref DBLayer.DBLayer_Value _DBLayer, ZallaZo.Journey.TrackTrx.Control_SCN _Info)
+            public bool SaveRecord_DBAdapter(Library_Resources.Appl_TableKey _Key, ref Library.DBLayer.DBLayer_Value _DBLayer, ZallaZo.Journey.TrackTrx.Control_SCN _Info)
             {
                 bool res = false;
 

@@ -1,4 +1,4 @@
-using SolvoRio.VelmeRen;
+using SolvoRio.RA_Define;
 using System;
 namespace SolvoRio.ZallaZo.EMS_House
 {

@@ -1,0 +1,3 @@
+namespace SolvoRio.CE_EMS.ApplClass
+{
+}
