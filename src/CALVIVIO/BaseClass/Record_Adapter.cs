@@ -47,17 +47,16 @@ namespace SolvoRio.CALVIVIO.BaseClass
         public bool Check_RecordExist(Appl_TableKey _Key, ref DBLayer_Value _DBLayer)
         {
             SqlConnection DBConn = _DBLayer.DBConnect.MSSQLConnection;
-
-            if (!_DBLayer.DBDataset.Tables.Contains(_Key.TableName))
-            {
-                SqlDataAdapter da = new SqlDataAdapter(_Key.Select_Records, DBConn);
-                da.Fill(_DBLayer.DBDataset, _Key.TableName);
-            }
-
             bool Is_Open = DBConn.State == ConnectionState.Open;
             if (!Is_Open) { DBConn.Open(); }
             try
             {
+                if (!_DBLayer.DBDataset.Tables.Contains(_Key.TableName))
+                {
+                    SqlDataAdapter da = new SqlDataAdapter(_Key.Select_Records, DBConn);
+                    da.Fill(_DBLayer.DBDataset, _Key.TableName);
+                }
+
                 SqlCommand cmd = new SqlCommand(_Key.SeekSQL, DBConn);
                 return Convert.ToInt32(cmd.ExecuteScalar()) > 0;
             }
