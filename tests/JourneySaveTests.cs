@@ -98,6 +98,22 @@ namespace SolvoRio.Tests
         }
 
         [Fact]
+        public void Saving_a_journey_under_a_new_SCN_No_moves_its_row_to_that_key()
+        {
+            DBLayer_Value DBLayer = Start_Database(Schema);
+            JobTrx.JourneySCN Info = Journey("SCN001", "SEA STAR");
+            Appl_TableKey Old_Key = Adapter.Get_TableKey(Info);
+            Assert.True(Adapter.SaveRecord_DBAdapter(Old_Key, ref DBLayer, Info));
+
+            Info.SCN_No = "SCN009";
+            Assert.True(Adapter.SaveRecord_DBAdapter(Old_Key, ref DBLayer, Info));
+
+            DataTable Saved = Load_Journeys(DBLayer).Tables[ControlTrx.MFT_JourneySCN];
+            Assert.Equal(1, Saved.Rows.Count);
+            Assert.Equal("SCN009", Saved.Rows[0]["SCN_No"].ToString().Trim());
+        }
+
+        [Fact]
         public void A_missing_table_reaches_the_caller_as_an_exception()
         {
             DBLayer_Value DBLayer = Start_Database(null);

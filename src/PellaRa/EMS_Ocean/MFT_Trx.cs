@@ -239,9 +239,9 @@ namespace SolvoRio.PellaRa.EMS_Ocean
                 cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ETA_Time", System.Data.SqlDbType.Char, 10, "ETA_Time"));
                 cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ETD_Date", System.Data.SqlDbType.DateTime, 8, "ETD_Date"));
                 cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ETD_Time", System.Data.SqlDbType.Char, 10, "ETD_Time"));
-                // This parameter reads the same source column, SCN_No, as @SCN_No. It is used only
-                // by the WHERE clauses.
-                cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Org_SCNNo", System.Data.SqlDbType.Char, 35, "SCN_No"));
+                // This parameter reads the original value of SCN_No, as loaded, not the one being
+                // written. It is used only by the WHERE clauses.
+                cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Org_SCNNo", System.Data.SqlDbType.Char, 35, "SCN_No")).SourceVersion = DataRowVersion.Original;
             }
             /// <summary>
             /// 建立 TABLE KEY
