@@ -32,10 +32,9 @@ namespace SolvoRio.PellaRa.EMS_Ocean
       bool Is_OK = false;
 
       _Key = Set_TableKey(_Key);
-      // SQL_Table is assigned only after this check, so Check_RecordExist sees the value left by
-      // an earlier call.
-      var status = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
+      // SQL_Table is assigned before this check, so Check_RecordExist sees this key's table.
       _DBLayer.SQL_Table = _Key.TableName;
+      var status = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
 
       try
       {
@@ -103,9 +102,9 @@ namespace SolvoRio.PellaRa.EMS_Ocean
       bool Is_OK = false;
 
       _Key = Set_TableKey(_Key);
-      // Runs before SQL_Table is updated, as in NOC_Trx.SaveRecord_DBAdapter.
-      var status = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
+      // Runs after SQL_Table is set, as in NOC_Trx.SaveRecord_DBAdapter.
       _DBLayer.SQL_Table = _Key.TableName;
+      var status = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
 
       try
       {
