@@ -73,6 +73,7 @@ namespace SolvoRio.ZallaZo.EMS_House
                 // The date starts as Default.DateValue rather than DateTime's default, so the
                 // shared default value marks an unset date.
                 HeaderInfo2.TradeDoc_Date = Default.DateValue;
+                HeaderInfo2.House_MFTNo = "";
                 HeaderInfo2.Trade_Type = "";
                 HeaderInfo2.Consignment_Type = "";
                 HeaderInfo2.Msg_State = "";

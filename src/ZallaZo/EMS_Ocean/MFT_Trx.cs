@@ -72,8 +72,7 @@ namespace SolvoRio.ZallaZo.EMS_Ocean
             /// </summary>
             public HeaderTrx InitValue()
             {
-                // Built with new, so fields not listed below keep their defaults. Call_Sign,
-                // Vessel_ID and Vessel_Name are not assigned and stay null rather than empty.
+                // Built with new, so fields not listed below keep their defaults.
                 HeaderTrx ret = new HeaderTrx();
                 ret.Submiter_Code = "";
                 ret.Submiter_Name = "";
@@ -87,6 +86,9 @@ namespace SolvoRio.ZallaZo.EMS_Ocean
                 ret.uC_MFTNo = "";
                 ret.SCN_No = "";
                 ret.Journey_No = "";
+                ret.Call_Sign = "";
+                ret.Vessel_ID = "";
+                ret.Vessel_Name = "";
                 ret.Port_Operator = "";
                 ret.SMK_TerminalYard = "";
                 ret.Booking_Party = "";

@@ -124,8 +124,7 @@ namespace SolvoRio.ZallaZo.EMS_Ocean
             /// </summary>
             public Container InitValue()
             {
-                // Built with new, so unlisted fields keep their defaults. ISO_SizeType stays null,
-                // not empty, and is_ISO stays false; test ISO_SizeType for null before use.
+                // Built with new, so unlisted fields keep their defaults: is_ISO stays false.
                 Container ret = new Container();
                 ret.BranchID = "";
                 ret.Trx_JobNo = "";
@@ -139,6 +138,7 @@ namespace SolvoRio.ZallaZo.EMS_Ocean
                 ret.SCN_No = "";
                 ret.CT_No = "";
                 ret.CT_Size = "";
+                ret.ISO_SizeType = "";
                 ret.Load_Type = "";
                 
                 return ret;

@@ -78,8 +78,7 @@ namespace SolvoRio.ZallaZo.EMS_Ocean
             /// </summary>
             public HeaderTrx InitValue()
             {
-                // Built with new, so fields not listed below keep their defaults. House_MFTNo
-                // stays null, not empty.
+                // Built with new, so fields not listed below keep their defaults.
                 HeaderTrx ret = new HeaderTrx();
                 ret.BranchID = "";
                 ret.Job_No = "";
@@ -87,6 +86,7 @@ namespace SolvoRio.ZallaZo.EMS_Ocean
                 ret.Ocean_DocNo = "";
                 ret.House_DocNo = "";
                 ret.TradeDoc_Date = Default.DateValue;
+                ret.House_MFTNo = "";
                 ret.Open_Date = Default.DateValue;
                 ret.Trade_Type = "";
                 ret.Consignment_Type = "";

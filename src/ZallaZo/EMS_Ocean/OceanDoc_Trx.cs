@@ -76,10 +76,10 @@ namespace SolvoRio.ZallaZo.EMS_Ocean
             /// </summary>
             public HeaderInfo InitValue()
             {
-                // Built with new, so a field left out below keeps its default. House_MFTNo is not
-                // assigned and stays null rather than empty.
+                // Built with new, so a field left out below keeps its default.
                 HeaderInfo ret = new HeaderInfo();
                 ret.BranchID = "";
+                ret.House_MFTNo = "";
                 ret.Job_No = "";
                 ret.Decl_Type = "";
                 ret.Ocean_DocNo = "";
@@ -192,10 +192,10 @@ namespace SolvoRio.ZallaZo.EMS_Ocean
             /// </summary>
             public ShipmentCargo InitValue()
             {
-                // Built with new, so House_MFTNo, which is not set below, stays null instead of
-                // empty.
+                // Built with new, so a field left out below keeps its default.
                 ShipmentCargo ret = new ShipmentCargo();
                 ret.BranchID = "";
+                ret.House_MFTNo = "";
                 ret.Job_No = "";
                 ret.Decl_Type = "";
                 ret.Ocean_DocNo = "";

@@ -191,9 +191,7 @@ namespace SolvoRio.ZallaZo.EMS_Share
             public bool Rec_Exist;
 
             /// <summary>
-            /// Returns a new value. RespStt_Code, RespStt_Desc and RespStt_Category are not
-            /// assigned here, so they keep the struct default of null. Callers must null-check
-            /// them.
+            /// Returns a new blank value.
             /// </summary>
             public RespMsg InitValue()
             {
@@ -226,6 +224,9 @@ namespace SolvoRio.ZallaZo.EMS_Share
                 MyRec.Resp_HUB = "";
                 MyRec.Rec_GUID = "";
                 MyRec.Resp_BatchID = "";
+                MyRec.RespStt_Code = "";
+                MyRec.RespStt_Desc = "";
+                MyRec.RespStt_Category = "";
                 MyRec.RespStt_Value = "";
                 MyRec.Rec_Exist = false;
                 MyRec.uC_UniqueNo = "";

@@ -268,8 +268,7 @@ namespace SolvoRio.ZallaZo.Journey
             public string SA_AgentCode4;
 
             /// <summary>
-            /// Returns a new value. SMK_ShipFlag and SMK_VslNetWTUnit are not assigned here and
-            /// stay null. SMK_VslNetWT stays 0 by struct default.
+            /// Returns a new value. SMK_VslNetWT stays 0 by struct default.
             /// </summary>
             public ExtraInfo InitValue()
             {
@@ -290,6 +289,8 @@ namespace SolvoRio.ZallaZo.Journey
                 Mrec.SMK_Nationality = "";
                 Mrec.SMK_PlaceRegister = "";
                 Mrec.SMK_VslGrsWTUnit = "";
+                Mrec.SMK_ShipFlag = "";
+                Mrec.SMK_VslNetWTUnit = "";
                 Mrec.SMK_VslGrsWT = 0;
                 Mrec.SMK_TerminalYard = "";
                 Mrec.SA_Code1 = "";
@@ -374,7 +375,7 @@ namespace SolvoRio.ZallaZo.Journey
             public string Trx_GUID;
 
             /// <summary>
-            /// Returns a new value. Remark is not assigned here and stays null.
+            /// Returns a new blank value. Every string becomes "".
             /// </summary>
             public FOT_SOC InitValue()
             {
@@ -391,6 +392,7 @@ namespace SolvoRio.ZallaZo.Journey
                 Mrec.Vsl_Name = "";
                 Mrec.Vsl_ID = "";
                 Mrec.Trx_GUID = "";
+                Mrec.Remark = "";
 
                 return (Mrec);
             }

@@ -139,8 +139,7 @@ namespace SolvoRio.ZallaZo.Journey
             public Amend_SCN InitValue()
             {
                 // Built with new, so any field not assigned below keeps the language default
-                // rather than causing a compile error. LastCall_ShipDate stays DateTime.MinValue
-                // instead of Default.DateValue, and LastCall_ShipTime stays null.
+                // rather than causing a compile error.
                 Amend_SCN ret = new Amend_SCN();
                 ret.BranchID = "";
                 ret.Job_No = "";
@@ -177,6 +176,8 @@ namespace SolvoRio.ZallaZo.Journey
                 ret.LastCall_ATATime = "";
                 ret.LastCall_ATDDate = Default.DateValue;
                 ret.LastCall_ATDTime = "";
+                ret.LastCall_ShipDate = Default.DateValue;
+                ret.LastCall_ShipTime = "";
                 ret.Rec_GUID = "";
                 ret.UserID = "";
                 ret.UserName = "";

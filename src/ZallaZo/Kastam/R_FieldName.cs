@@ -85,6 +85,7 @@ namespace SolvoRio.ZallaZo.Kastam
                 // The date starts at the shared application default rather than DateTime.MinValue,
                 // so every blank record carries the same placeholder date.
                 get_Value.TradeDoc_Date = SolvoRio.RA_Define.Default.DateValue;
+                get_Value.House_MFTNo = "";
                 get_Value.Trade_Type = "";
                 get_Value.Consignment_Type = "";
                 get_Value.Shipment_Mode = "";
@@ -126,8 +127,6 @@ namespace SolvoRio.ZallaZo.Kastam
                 get_Value.SMK_CargoClass = "";
                 get_Value.SMK_CountryOrigin = "";
 
-                // House_MFTNo is declared in this struct but is not set above, so it stays null in
-                // the returned record rather than empty.
                 get_Value.Coloaded = false;
                 get_Value.TransitVia = false;
 
