@@ -58,6 +58,7 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
 				Info.NP_Code = "";
 				Info.LineNo_ViaPort = "";
 				Info.Master_BL = "";
+				Info.House_BL = "";
                 Info.Station = "";			
 				Info.Load_Port = "";
 				Info.Discharge_Port = "";
