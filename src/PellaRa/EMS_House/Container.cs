@@ -96,7 +96,10 @@ namespace SolvoRio.PellaRa.EMS_House
                     {
                         isComplete = false;
                     }
-                    isComplete = true;
+                    else
+                    {
+                        isComplete = true;
+                    }
 
                 }
                 catch (Exception ex)

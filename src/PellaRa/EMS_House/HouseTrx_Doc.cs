@@ -90,8 +90,10 @@ namespace SolvoRio.PellaRa.EMS_House
                        {
                         rBool = false;
                        }
-
-                    rBool = true; /* Update good ! */
+                    else
+                       {
+                        rBool = true; /* Update good ! */
+                       }
                    }
 
                 catch (Exception ex)
@@ -184,8 +186,10 @@ namespace SolvoRio.PellaRa.EMS_House
                        {
                         rBool = false;
                        }
-
-                    rBool = true; /* Update good ! */
+                    else
+                       {
+                        rBool = true; /* Update good ! */
+                       }
                    }
 
                 catch (Exception ex)

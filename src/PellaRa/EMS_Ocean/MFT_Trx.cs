@@ -100,7 +100,7 @@ namespace SolvoRio.PellaRa.EMS_Ocean
                     }
 
                     if (Update_DBAdapter(_DBLayer) == false) { _Extend = false; }
-                    _Extend = true;
+                    else { _Extend = true; }
                 }
                 catch (Exception Ex)
                 {
@@ -356,7 +356,7 @@ namespace SolvoRio.PellaRa.EMS_Ocean
                     }
 
                     if (Update_DBAdapter(_DBLayer) == false) { _Extend = false; }
-                    _Extend = true;
+                    else { _Extend = true; }
                 }
                 catch (Exception Ex)
                 {

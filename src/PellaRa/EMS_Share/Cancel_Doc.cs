@@ -89,8 +89,10 @@ namespace SolvoRio.PellaRa.EMS_Share
                 {
                    Result = false;
                 }
-
-                Result = true;
+                else
+                {
+                   Result = true;
+                }
             }
             catch (Exception Ex)
             { 

@@ -88,8 +88,10 @@ namespace SolvoRio.PellaRa.EMS_Share
                 {
                    Result = false;
                 }
-
-                Result = true;
+                else
+                {
+                   Result = true;
+                }
             }
             catch (Exception Ex)
             { 

@@ -97,7 +97,7 @@ namespace SolvoRio.PellaRa.EMS_Share
                     }
 
                     if (Update_DBAdapter(_DBLayer) == false) { _Extend = false; }
-                    _Extend = true;
+                    else { _Extend = true; }
                 }
                 catch (Exception Ex)
                 {
@@ -188,7 +188,7 @@ namespace SolvoRio.PellaRa.EMS_Share
                     }
 
                     if (Update_DBAdapter(_DBLayer) == false) { _Extend = false; }
-                    _Extend = true;
+                    else { _Extend = true; }
                 }
                 catch (Exception Ex)
                 {
@@ -272,7 +272,7 @@ namespace SolvoRio.PellaRa.EMS_Share
                     }
 
                     if (Update_DBAdapter(_DBLayer) == false) { _Extend = false; }
-                    _Extend = true;
+                    else { _Extend = true; }
                 }
                 catch (Exception Ex)
                 {
@@ -359,7 +359,7 @@ namespace SolvoRio.PellaRa.EMS_Share
                     }
 
                     if (Update_DBAdapter(_DBLayer) == false) { _Extend = false; }
-                    _Extend = true;
+                    else { _Extend = true; }
                 }
                 catch (Exception Ex)
                 {
@@ -443,7 +443,7 @@ namespace SolvoRio.PellaRa.EMS_Share
                 }
 
                 if (Update_DBAdapter(_DBLayer) == false) { _Extend = false; }
-                _Extend = true;
+                else { _Extend = true; }
             }
             catch (Exception Ex)
             {

@@ -100,8 +100,10 @@ namespace SolvoRio.PellaRa.Journey
                     {
                         Successful = false;
                     }
-
-                    Successful = true;
+                    else
+                    {
+                        Successful = true;
+                    }
 
                 }
                 catch (Exception Err)
@@ -194,8 +196,10 @@ namespace SolvoRio.PellaRa.Journey
                     {
                         Successful = false;
                     }
-
-                    Successful = true;
+                    else
+                    {
+                        Successful = true;
+                    }
 
                 }
                 catch (Exception Err)

@@ -85,11 +85,11 @@ namespace SolvoRio.PellaRa.Journey
                             _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Rows.Add(dr);
                         }
                     }
-                    // The method returns true whenever Update_DBAdapter returns without throwing,
-                    // whatever boolean it returns; false comes only from an exception.
+                    // The method returns what Update_DBAdapter returns, and false on an exception.
                     if (!Update_DBAdapter(_DBLayer))
                         flag = false;
-                    flag = true;
+                    else
+                        flag = true;
                 }
                 catch (Exception ex)
                 {
@@ -157,11 +157,11 @@ namespace SolvoRio.PellaRa.Journey
                             _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Rows.Add(dr);
                         }
                     }
-                    // The result stays true unless an exception is thrown, even when the update
-                    // reports false.
+                    // The result is false when the update reports false or an exception is thrown.
                     if (!Update_DBAdapter(_DBLayer))
                         flag = false;
-                    flag = true;
+                    else
+                        flag = true;
                 }
                 catch (Exception ex)
                 {
@@ -228,10 +228,11 @@ namespace SolvoRio.PellaRa.Journey
                             _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Rows.Add(dr);
                         }
                     }
-                    // The returned flag reflects only whether an exception occurred.
+                    // The returned flag is false when the update fails or an exception occurred.
                     if (!Update_DBAdapter(_DBLayer))
                         flag = false;
-                    flag = true;
+                    else
+                        flag = true;
                 }
                 catch (Exception ex)
                 {
@@ -299,7 +300,8 @@ namespace SolvoRio.PellaRa.Journey
                     }
                     if (!Update_DBAdapter(_DBLayer))
                         flag = false;
-                    flag = true;
+                    else
+                        flag = true;
                 }
                 catch (Exception ex)
                 {
@@ -368,7 +370,8 @@ namespace SolvoRio.PellaRa.Journey
                     }
                     if (!Update_DBAdapter(_DBLayer))
                         flag = false;
-                    flag = true;
+                    else
+                        flag = true;
                 }
                 catch (Exception ex)
                 {
@@ -434,7 +437,8 @@ namespace SolvoRio.PellaRa.Journey
                     }
                     if (!Update_DBAdapter(_DBLayer))
                         flag = false;
-                    flag = true;
+                    else
+                        flag = true;
                 }
                 catch (Exception ex)
                 {

@@ -101,8 +101,10 @@ namespace SolvoRio.PellaRa.Journey
                     {
                         Successful = false;
                     }
-
-                    Successful = true;
+                    else
+                    {
+                        Successful = true;
+                    }
 
                 }
                 catch (Exception Err)

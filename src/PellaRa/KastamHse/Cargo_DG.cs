@@ -95,7 +95,10 @@ namespace SolvoRio.PellaRa.KastamHse
                     {
                         isComplete = false;
                     }
-                    isComplete = true;
+                    else
+                    {
+                        isComplete = true;
+                    }
 
                 }
                 catch (Exception ex)

@@ -211,8 +211,10 @@ namespace SolvoRio.PellaRa.KastamMFT
                     {
                        Result = false;
                     }
-
-                    Result = true;
+                    else
+                    {
+                       Result = true;
+                    }
                 }
                 catch (Exception Ex)
                 { 

@@ -82,9 +82,10 @@ namespace SolvoRio.PellaRa.KastamMFT
                         Table.Rows.Add(Added);
                     }
 
-                    Update_DBAdapter(_DBLayer);
-
-                    Result = true;
+                    if (Update_DBAdapter(_DBLayer))
+                    {
+                        Result = true;
+                    }
                 }
                 catch (Exception Ex)
                 { 

@@ -166,8 +166,10 @@ namespace SolvoRio.PellaRa.uCustoms
                     {
                         Successful = false;
                     }
-
-                    Successful = true;
+                    else
+                    {
+                        Successful = true;
+                    }
 
                 }
                 catch (Exception Err)

@@ -189,8 +189,10 @@ namespace SolvoRio.PellaRa.uCustoms
                     {
                         Successful = false;
                     }
-
-                    Successful = true;
+                    else
+                    {
+                        Successful = true;
+                    }
 
                 }
                 catch (Exception Err)
@@ -328,8 +330,10 @@ namespace SolvoRio.PellaRa.uCustoms
                     {
                         Successful = false;
                     }
-
-                    Successful = true;
+                    else
+                    {
+                        Successful = true;
+                    }
 
                 }
                 catch (Exception Err)
@@ -489,8 +493,10 @@ namespace SolvoRio.PellaRa.uCustoms
                     {
                         Successful = false;
                     }
-
-                    Successful = true;
+                    else
+                    {
+                        Successful = true;
+                    }
 
                 }
                 catch (Exception Err)
@@ -628,8 +634,10 @@ namespace SolvoRio.PellaRa.uCustoms
                     {
                         Successful = false;
                     }
-
-                    Successful = true;
+                    else
+                    {
+                        Successful = true;
+                    }
 
                 }
                 catch (Exception Err)

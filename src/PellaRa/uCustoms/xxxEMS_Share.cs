@@ -177,8 +177,10 @@ namespace SolvoRio.PellaRa.uCustoms
                     {
                        Result = false;
                     }
-
-                    Result = true;
+                    else
+                    {
+                       Result = true;
+                    }
                 }
                 catch (Exception Ex)
                 { 

@@ -188,8 +188,10 @@ namespace SolvoRio.PellaRa.uCustomsHse
                        {
                         rBool = false;
                        }
-
-                    rBool = true; /* Update good ! */
+                    else
+                       {
+                        rBool = true; /* Update good ! */
+                       }
                    }
 
                 catch (Exception ex)

@@ -176,8 +176,10 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
 				{
 					Result = false;
 				}
-
-				Result = true;
+				else
+				{
+					Result = true;
+				}
 			}
 			catch(Exception ex)
 			{

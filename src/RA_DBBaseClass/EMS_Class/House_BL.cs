@@ -181,8 +181,10 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
                     {
                         _Result = false;
                     }
-
-                    _Result = true;
+                    else
+                    {
+                        _Result = true;
+                    }
                 }
                 catch(Exception exp)
                 {
@@ -395,8 +397,10 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
                     {
                         _Result = false;
                     }
-
-                    _Result = true;
+                    else
+                    {
+                        _Result = true;
+                    }
                 }
                 catch (Exception exp)
                 {
@@ -575,8 +579,10 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
                     {
                         _Result = false;
                     }
-
-                    _Result = true;
+                    else
+                    {
+                        _Result = true;
+                    }
                 }
                 catch (Exception exp)
                 {

@@ -144,8 +144,10 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
                        {
                         rBool = false;
                        }
-
-                    rBool = true; /* Update good ! */
+                    else
+                       {
+                        rBool = true; /* Update good ! */
+                       }
                    }
 
                 catch (Exception ex)
@@ -282,8 +284,10 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
                        {
                         rBool = false;
                        }
-
-                    rBool = true; /* Update good ! */
+                    else
+                       {
+                        rBool = true; /* Update good ! */
+                       }
                    }
 
                 catch (Exception ex)
@@ -438,8 +442,10 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
                        {
                         rBool = false;
                        }
-
-                    rBool = true; /* Update good ! */
+                    else
+                       {
+                        rBool = true; /* Update good ! */
+                       }
                    }
 
                 catch (Exception ex)

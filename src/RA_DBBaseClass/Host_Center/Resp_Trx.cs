@@ -162,8 +162,10 @@ namespace SolvoRio.RA_DBBaseClass.Host_Center
 				{
 					Result = false;
 				}
-
-				Result = true;
+				else
+				{
+					Result = true;
+				}
 			}
 			catch(Exception ex)
 			{

@@ -177,8 +177,10 @@ namespace SolvoRio.RA_DBBaseClass.uCustomsMFT_Resp
 				{
 					_Result = false;
 				}
-
-				_Result = true;
+				else
+				{
+					_Result = true;
+				}
 			}
 			catch(Exception ex)
 			{

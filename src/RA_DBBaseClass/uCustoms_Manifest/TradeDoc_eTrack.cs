@@ -165,8 +165,10 @@ namespace SolvoRio.RA_DBBaseClass.uCustoms_Manifest
 				{
 					_Result = false;
 				}
-
-				_Result = true;
+				else
+				{
+					_Result = true;
+				}
 			}
 			catch(Exception ex)
 			{
