@@ -43,7 +43,7 @@ namespace SolvoRio.PellaRa.Journey
                 DataRow[] rowArray = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 // When nothing matches, a null row is handed to Update_FieldName, so every
                 // implementation must accept null and return an empty or default record.
-                DataRow dr = rowArray.Length > 0 ? rowArray[0] : (DataRow)null;
+                DataRow dr = rowArray.Length > 0 ? rowArray[0] : null;
                 SolvoRio.ZallaZo.Journey.JourneyTrx.Arrival arrival = Update_FieldName(dr);
                 return arrival;
             }
@@ -121,7 +121,7 @@ namespace SolvoRio.PellaRa.Journey
                 _Key = Set_TableKey(_Key);
                 DataRow[] rowArray = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 // No match gives a null row, which Update_FieldName must handle.
-                DataRow dr = rowArray.Length > 0 ? rowArray[0] : (DataRow)null;
+                DataRow dr = rowArray.Length > 0 ? rowArray[0] : null;
                 SolvoRio.ZallaZo.Journey.JourneyTrx.ExtraInfo extraInfo = Update_FieldName(dr);
                 return extraInfo;
             }
@@ -192,7 +192,7 @@ namespace SolvoRio.PellaRa.Journey
             {
                 _Key = Set_TableKey(_Key);
                 DataRow[] rowArray = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
-                DataRow dr = rowArray.Length > 0 ? rowArray[0] : (DataRow)null;
+                DataRow dr = rowArray.Length > 0 ? rowArray[0] : null;
                 SolvoRio.ZallaZo.Journey.JourneyTrx.HeaderInfo headerInfo = Update_FieldName(dr);
                 return headerInfo;
             }
@@ -263,7 +263,7 @@ namespace SolvoRio.PellaRa.Journey
             {
                 _Key = Set_TableKey(_Key);
                 DataRow[] rowArray = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
-                DataRow dr = rowArray.Length > 0 ? rowArray[0] : (DataRow)null;
+                DataRow dr = rowArray.Length > 0 ? rowArray[0] : null;
                 SolvoRio.ZallaZo.Journey.JourneyTrx.LastCall lastCall = Update_FieldName(dr);
                 return lastCall;
             }
@@ -332,7 +332,7 @@ namespace SolvoRio.PellaRa.Journey
             {
                 _Key = Set_TableKey(_Key);
                 DataRow[] rowArray = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
-                DataRow dr = rowArray.Length > 0 ? rowArray[0] : (DataRow)null;
+                DataRow dr = rowArray.Length > 0 ? rowArray[0] : null;
                 SolvoRio.ZallaZo.Journey.JourneyTrx.MultiPO multiPo = Update_FieldName(dr);
                 return multiPo;
             }
@@ -401,7 +401,7 @@ namespace SolvoRio.PellaRa.Journey
             {
                 _Key = Set_TableKey(_Key);
                 DataRow[] rowArray = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
-                DataRow dr = rowArray.Length > 0 ? rowArray[0] : (DataRow)null;
+                DataRow dr = rowArray.Length > 0 ? rowArray[0] : null;
                 SolvoRio.ZallaZo.Journey.JourneyTrx.Remark remark = Update_FieldName(dr);
                 return remark;
             }
