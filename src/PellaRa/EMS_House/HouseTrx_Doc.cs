@@ -51,7 +51,7 @@ namespace SolvoRio.PellaRa.EMS_House
             /// </summary>
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, HouseDoc_Trx.HeaderInfo _Info)
                {
-                bool rBool = false;
+                bool Result = false;
                 _Key = Set_TableKey(_Key);
 
                 // Set before the existence check and the table lookups, which read it.
@@ -88,21 +88,21 @@ namespace SolvoRio.PellaRa.EMS_House
 
                     if (!Update_DBAdapter(_DBLayer))
                        {
-                        rBool = false;
+                        Result = false;
                        }
                     else
                        {
-                        rBool = true; /* Update good ! */
+                        Result = true; /* Update good ! */
                        }
                    }
 
                 catch (Exception ex)
                    {
                     System.Windows.Forms.MessageBox.Show(string.Format("{0}\n{1}", ex.Source, ex.Message), Msg_Title);
-                    rBool = false;  /* Update unsuccessful ! */
+                    Result = false;  /* Update unsuccessful ! */
                    }
 
-                return rBool;
+                return Result;
                 }
 
             /// <summary>
@@ -147,7 +147,7 @@ namespace SolvoRio.PellaRa.EMS_House
             /// </summary>
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, HouseDoc_Trx.ShipCargo _Info)
                {
-                bool rBool = false;
+                bool Result = false;
                 _Key = Set_TableKey(_Key);
 
                 // Set before the existence check and the table lookups, which read it.
@@ -184,21 +184,21 @@ namespace SolvoRio.PellaRa.EMS_House
 
                     if (!Update_DBAdapter(_DBLayer))
                        {
-                        rBool = false;
+                        Result = false;
                        }
                     else
                        {
-                        rBool = true; /* Update good ! */
+                        Result = true; /* Update good ! */
                        }
                    }
 
                 catch (Exception ex)
                    {
                     System.Windows.Forms.MessageBox.Show(string.Format("{0}\n{1}", ex.Source, ex.Message), Msg_Title);
-                    rBool = false;  /* Update unsuccessful ! */
+                    Result = false;  /* Update unsuccessful ! */
                    }
 
-                return rBool;
+                return Result;
                 }
 
             public abstract void Save_TableRow(DataRow dr, HouseDoc_Trx.ShipCargo _Info);

@@ -60,7 +60,7 @@ namespace SolvoRio.PellaRa.EMS_Ocean
             /// </summary>
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, SolvoRio.ZallaZo.EMS_Ocean.MFT_Trx.HeaderTrx _Info)
             {
-                bool _Extend = false;
+                bool _Result = false;
 
                 _Key = Set_TableKey(_Key);
                 _DBLayer.SQL_Table = _Key.TableName;
@@ -83,11 +83,11 @@ namespace SolvoRio.PellaRa.EMS_Ocean
                         // EDIT means the record exists in the table, but the loaded DataSet may
                         // hold only some rows. If the row is absent here, a new row is added
                         // instead.
-                        DataRow[] ora_row = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
+                        DataRow[] found_rows = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
 
-                        if (ora_row.Length != 0)
+                        if (found_rows.Length != 0)
                         {
-                            DataRow edit_row = ora_row[0];
+                            DataRow edit_row = found_rows[0];
                             Save_TableRow(edit_row, _Info);
                         }
                         else
@@ -99,17 +99,17 @@ namespace SolvoRio.PellaRa.EMS_Ocean
                         }
                     }
 
-                    if (Update_DBAdapter(_DBLayer) == false) { _Extend = false; }
-                    else { _Extend = true; }
+                    if (Update_DBAdapter(_DBLayer) == false) { _Result = false; }
+                    else { _Result = true; }
                 }
                 catch (Exception Ex)
                 {
                     // Source and Message are shown under this class's title, and the method
                     // returns false. Any row already changed or added above stays in the DataSet.
                     MessageBox.Show(string.Format("{0}\n{1}", Ex.Source, Ex.Message), Msg_Title);
-                    _Extend = false;
+                    _Result = false;
                 }
-                return _Extend;
+                return _Result;
             }
         }
         #endregion
@@ -317,7 +317,7 @@ namespace SolvoRio.PellaRa.EMS_Ocean
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, SolvoRio.ZallaZo.EMS_Ocean.MFT_Trx.RectifyTrx _Info)
             {
-                bool _Extend = false;
+                bool _Result = false;
 
                 _Key = Set_TableKey(_Key);
                 _DBLayer.SQL_Table = _Key.TableName;
@@ -339,11 +339,11 @@ namespace SolvoRio.PellaRa.EMS_Ocean
                     {
                         // If the record exists but was not loaded into this DataSet, the else
                         // branch adds it as a new row.
-                        DataRow[] ora_row = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
+                        DataRow[] found_rows = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
 
-                        if (ora_row.Length != 0)
+                        if (found_rows.Length != 0)
                         {
-                            DataRow edit_row = ora_row[0];
+                            DataRow edit_row = found_rows[0];
                             Save_TableRow(edit_row, _Info);
                         }
                         else
@@ -355,17 +355,17 @@ namespace SolvoRio.PellaRa.EMS_Ocean
                         }
                     }
 
-                    if (Update_DBAdapter(_DBLayer) == false) { _Extend = false; }
-                    else { _Extend = true; }
+                    if (Update_DBAdapter(_DBLayer) == false) { _Result = false; }
+                    else { _Result = true; }
                 }
                 catch (Exception Ex)
                 {
                     // The error is shown to the user and false is returned. Rows already changed
                     // in the DataSet are left as they are.
                     MessageBox.Show(string.Format("{0}\n{1}", Ex.Source, Ex.Message), Msg_Title);
-                    _Extend = false;
+                    _Result = false;
                 }
-                return _Extend;
+                return _Result;
             }
         }
         #endregion

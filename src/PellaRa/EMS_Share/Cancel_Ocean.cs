@@ -68,10 +68,10 @@ namespace SolvoRio.PellaRa.EMS_Share
 
             // The existence check runs outside the try, so an exception from it reaches the caller
             // without a message box.
-            string ST = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
+            string RecordType = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
             try
             {
-                if (ST == "NEW")
+                if (RecordType == "NEW")
                 {
                     DataRow NewRow     = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].NewRow();
                     Save_TableRow(NewRow, _Info);

@@ -58,7 +58,7 @@ namespace SolvoRio.PellaRa.EMS_Share
             /// </summary>
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, SolvoRio.ZallaZo.EMS_Ocean.RectifyTrx.Correction _Info)
             {
-                bool _Extend = false;
+                bool _Result = false;
 
                 _Key = Set_TableKey(_Key);
                 _DBLayer.SQL_Table = _Key.TableName;
@@ -80,11 +80,11 @@ namespace SolvoRio.PellaRa.EMS_Share
                     {
                         // The EDIT path still needs the row to be present in the loaded table. If
                         // it is missing, the record is added as a new row instead.
-                        DataRow[] ora_row = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
+                        DataRow[] found_rows = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
 
-                        if (ora_row.Length != 0)
+                        if (found_rows.Length != 0)
                         {
-                            DataRow edit_row = ora_row[0];
+                            DataRow edit_row = found_rows[0];
                             Save_TableRow(edit_row, _Info);
                         }
                         else
@@ -96,17 +96,17 @@ namespace SolvoRio.PellaRa.EMS_Share
                         }
                     }
 
-                    if (Update_DBAdapter(_DBLayer) == false) { _Extend = false; }
-                    else { _Extend = true; }
+                    if (Update_DBAdapter(_DBLayer) == false) { _Result = false; }
+                    else { _Result = true; }
                 }
                 catch (Exception Ex)
                 {
                     // Errors surface only as a message box titled Manifest Cancel, with false as
                     // the result.
                     MessageBox.Show(string.Format("{0}\n{1}", Ex.Source, Ex.Message), Msg_Title);
-                    _Extend = false;
+                    _Result = false;
                 }
-                return _Extend;
+                return _Result;
             }
         }
         #endregion
@@ -150,7 +150,7 @@ namespace SolvoRio.PellaRa.EMS_Share
             /// </summary>
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, SolvoRio.ZallaZo.EMS_Share.RectifyTrx.Amend_Header _Info)
             {
-                bool _Extend = false;
+                bool _Result = false;
 
                 _Key = Set_TableKey(_Key);
                 _DBLayer.SQL_Table = _Key.TableName;
@@ -171,11 +171,11 @@ namespace SolvoRio.PellaRa.EMS_Share
                     {
                         // If the row exists in the database but not in this DataSet, it falls back
                         // to adding a new row.
-                        DataRow[] ora_row = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
+                        DataRow[] found_rows = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
 
-                        if (ora_row.Length != 0)
+                        if (found_rows.Length != 0)
                         {
-                            DataRow edit_row = ora_row[0];
+                            DataRow edit_row = found_rows[0];
                             Save_TableRow(edit_row, _Info);
                         }
                         else
@@ -187,16 +187,16 @@ namespace SolvoRio.PellaRa.EMS_Share
                         }
                     }
 
-                    if (Update_DBAdapter(_DBLayer) == false) { _Extend = false; }
-                    else { _Extend = true; }
+                    if (Update_DBAdapter(_DBLayer) == false) { _Result = false; }
+                    else { _Result = true; }
                 }
                 catch (Exception Ex)
                 {
                     // An exception is shown under the Rectify. Doc title, and false is returned.
                     MessageBox.Show(string.Format("{0}\n{1}", Ex.Source, Ex.Message), Msg_Title);
-                    _Extend = false;
+                    _Result = false;
                 }
-                return _Extend;
+                return _Result;
             }
         }
         #endregion
@@ -234,7 +234,7 @@ namespace SolvoRio.PellaRa.EMS_Share
             /// </summary>
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, SolvoRio.ZallaZo.EMS_Share.RectifyTrx.Amend_Extra _Info)
             {
-                bool _Extend = false;
+                bool _Result = false;
 
                 _Key = Set_TableKey(_Key);
                 _DBLayer.SQL_Table = _Key.TableName;
@@ -255,11 +255,11 @@ namespace SolvoRio.PellaRa.EMS_Share
                     {
                         // The first matching loaded row is edited. With no loaded match, a new row
                         // is added instead.
-                        DataRow[] ora_row = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
+                        DataRow[] found_rows = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
 
-                        if (ora_row.Length != 0)
+                        if (found_rows.Length != 0)
                         {
-                            DataRow edit_row = ora_row[0];
+                            DataRow edit_row = found_rows[0];
                             Save_TableRow(edit_row, _Info);
                         }
                         else
@@ -271,16 +271,16 @@ namespace SolvoRio.PellaRa.EMS_Share
                         }
                     }
 
-                    if (Update_DBAdapter(_DBLayer) == false) { _Extend = false; }
-                    else { _Extend = true; }
+                    if (Update_DBAdapter(_DBLayer) == false) { _Result = false; }
+                    else { _Result = true; }
                 }
                 catch (Exception Ex)
                 {
                     // Failures show the Rectify. Extra title and return false.
                     MessageBox.Show(string.Format("{0}\n{1}", Ex.Source, Ex.Message), Msg_Title);
-                    _Extend = false;
+                    _Result = false;
                 }
-                return _Extend;
+                return _Result;
             }
         }
         #endregion
@@ -321,7 +321,7 @@ namespace SolvoRio.PellaRa.EMS_Share
             /// </summary>
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, SolvoRio.ZallaZo.EMS_Share.RectifyTrx.Cancel_Header _Info)
             {
-                bool _Extend = false;
+                bool _Result = false;
 
                 _Key = Set_TableKey(_Key);
                 _DBLayer.SQL_Table = _Key.TableName;
@@ -342,11 +342,11 @@ namespace SolvoRio.PellaRa.EMS_Share
                     {
                         // If the record exists but was not loaded, a new row is added in its
                         // place.
-                        DataRow[] ora_row = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
+                        DataRow[] found_rows = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
 
-                        if (ora_row.Length != 0)
+                        if (found_rows.Length != 0)
                         {
-                            DataRow edit_row = ora_row[0];
+                            DataRow edit_row = found_rows[0];
                             Save_TableRow(edit_row, _Info);
                         }
                         else
@@ -358,17 +358,17 @@ namespace SolvoRio.PellaRa.EMS_Share
                         }
                     }
 
-                    if (Update_DBAdapter(_DBLayer) == false) { _Extend = false; }
-                    else { _Extend = true; }
+                    if (Update_DBAdapter(_DBLayer) == false) { _Result = false; }
+                    else { _Result = true; }
                 }
                 catch (Exception Ex)
                 {
                     // The user sees Source and Message under Manifest Cancel, and the method
                     // returns false.
                     MessageBox.Show(string.Format("{0}\n{1}", Ex.Source, Ex.Message), Msg_Title);
-                    _Extend = false;
+                    _Result = false;
                 }
-                return _Extend;
+                return _Result;
             }
         }
         #endregion
@@ -404,7 +404,7 @@ namespace SolvoRio.PellaRa.EMS_Share
         /// </summary>
         public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, SolvoRio.ZallaZo.EMS_Share.Resp_Trx.RespMsg _Info)
         {
-            bool _Extend = false;
+            bool _Result = false;
 
             _Key = Set_TableKey(_Key);
             _DBLayer.SQL_Table = _Key.TableName;
@@ -426,11 +426,11 @@ namespace SolvoRio.PellaRa.EMS_Share
                 {
                     // If the record is not present in the loaded table, the else branch adds it as
                     // a new row.
-                    DataRow[] ora_row = _DBLayer.DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
+                    DataRow[] found_rows = _DBLayer.DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
 
-                    if (ora_row.Length != 0)
+                    if (found_rows.Length != 0)
                     {
-                        DataRow edit_row = ora_row[0];
+                        DataRow edit_row = found_rows[0];
                         Save_TableRow(edit_row, _Info);
                     }
                     else
@@ -442,17 +442,17 @@ namespace SolvoRio.PellaRa.EMS_Share
                     }
                 }
 
-                if (Update_DBAdapter(_DBLayer) == false) { _Extend = false; }
-                else { _Extend = true; }
+                if (Update_DBAdapter(_DBLayer) == false) { _Result = false; }
+                else { _Result = true; }
             }
             catch (Exception Ex)
             {
                 // The fixed Shipment Info title is used here, since this class has no Msg_Title
                 // field.
                 MessageBox.Show(string.Format("{0}\n{1}", Ex.Source, Ex.Message), "Shipment Info");
-                _Extend = false;
+                _Result = false;
             }
-            return _Extend;
+            return _Result;
         }
     }
 }

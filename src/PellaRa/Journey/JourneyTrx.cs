@@ -50,7 +50,7 @@ namespace SolvoRio.PellaRa.Journey
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, SolvoRio.ZallaZo.Journey.JourneyTrx.Arrival _Info)
             {
-                bool flag = false;
+                bool isComplete = false;
                 // The key is prepared first because both the table name and the existence check
                 // below depend on it.
                 _Key = Set_TableKey(_Key);
@@ -87,18 +87,18 @@ namespace SolvoRio.PellaRa.Journey
                     }
                     // The method returns what Update_DBAdapter returns, and false on an exception.
                     if (!Update_DBAdapter(_DBLayer))
-                        flag = false;
+                        isComplete = false;
                     else
-                        flag = true;
+                        isComplete = true;
                 }
                 catch (Exception ex)
                 {
                     // Any failure in row mapping or the adapter update is shown in a message box
                     // titled for this record kind, and the method returns false.
                     MessageBox.Show(string.Format("{0}\n{1}", ex.Source, ex.Message), Msg_Title);
-                    flag = false;
+                    isComplete = false;
                 }
-                return flag;
+                return isComplete;
             }
         }
 
@@ -128,7 +128,7 @@ namespace SolvoRio.PellaRa.Journey
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, SolvoRio.ZallaZo.Journey.JourneyTrx.ExtraInfo _Info)
             {
-                bool flag = false;
+                bool isComplete = false;
                 _Key = Set_TableKey(_Key);
                 _DBLayer.SQL_Table = _Key.TableName;
                 // The decision is made before the try block; the Select below may still find no
@@ -159,16 +159,16 @@ namespace SolvoRio.PellaRa.Journey
                     }
                     // The result is false when the update reports false or an exception is thrown.
                     if (!Update_DBAdapter(_DBLayer))
-                        flag = false;
+                        isComplete = false;
                     else
-                        flag = true;
+                        isComplete = true;
                 }
                 catch (Exception ex)
                 {
                     MessageBox.Show(string.Format("{0}\n{1}", ex.Source, ex.Message), Msg_Title);
-                    flag = false;
+                    isComplete = false;
                 }
-                return flag;
+                return isComplete;
             }
 
             public abstract Appl_TableKey Get_TableKey(SolvoRio.ZallaZo.Journey.JourneyTrx.ExtraInfo _Info);
@@ -199,7 +199,7 @@ namespace SolvoRio.PellaRa.Journey
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, SolvoRio.ZallaZo.Journey.JourneyTrx.HeaderInfo _Info)
             {
-                bool flag = false;
+                bool isComplete = false;
                 _Key = Set_TableKey(_Key);
                 _DBLayer.SQL_Table = _Key.TableName;
                 // The key and table name are set before the existence check so it looks in the
@@ -228,18 +228,18 @@ namespace SolvoRio.PellaRa.Journey
                             _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Rows.Add(dr);
                         }
                     }
-                    // The returned flag is false when the update fails or an exception occurred.
+                    // The result is false when the update fails or an exception occurred.
                     if (!Update_DBAdapter(_DBLayer))
-                        flag = false;
+                        isComplete = false;
                     else
-                        flag = true;
+                        isComplete = true;
                 }
                 catch (Exception ex)
                 {
                     MessageBox.Show(string.Format("{0}\n{1}", ex.Source, ex.Message), Msg_Title);
-                    flag = false;
+                    isComplete = false;
                 }
-                return flag;
+                return isComplete;
             }
 
             public abstract Appl_TableKey Get_TableKey(SolvoRio.ZallaZo.Journey.JourneyTrx.HeaderInfo _Info);
@@ -270,7 +270,7 @@ namespace SolvoRio.PellaRa.Journey
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, SolvoRio.ZallaZo.Journey.JourneyTrx.LastCall _Info)
             {
-                bool flag = false;
+                bool isComplete = false;
                 _Key = Set_TableKey(_Key);
                 _DBLayer.SQL_Table = _Key.TableName;
                 // SQL_Table already holds the key's table name when this check runs.
@@ -299,16 +299,16 @@ namespace SolvoRio.PellaRa.Journey
                         }
                     }
                     if (!Update_DBAdapter(_DBLayer))
-                        flag = false;
+                        isComplete = false;
                     else
-                        flag = true;
+                        isComplete = true;
                 }
                 catch (Exception ex)
                 {
                     MessageBox.Show(string.Format("{0}\n{1}", ex.Source, ex.Message), Msg_Title);
-                    flag = false;
+                    isComplete = false;
                 }
-                return flag;
+                return isComplete;
             }
 
             public abstract Appl_TableKey Get_TableKey(SolvoRio.ZallaZo.Journey.JourneyTrx.LastCall _Info);
@@ -339,7 +339,7 @@ namespace SolvoRio.PellaRa.Journey
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, SolvoRio.ZallaZo.Journey.JourneyTrx.MultiPO _Info)
             {
-                bool flag = false;
+                bool isComplete = false;
                 _Key = Set_TableKey(_Key);
                 _DBLayer.SQL_Table = _Key.TableName;
                 // An EDIT with no local row still inserts, so a save always leaves one row for the
@@ -369,16 +369,16 @@ namespace SolvoRio.PellaRa.Journey
                         }
                     }
                     if (!Update_DBAdapter(_DBLayer))
-                        flag = false;
+                        isComplete = false;
                     else
-                        flag = true;
+                        isComplete = true;
                 }
                 catch (Exception ex)
                 {
                     MessageBox.Show(string.Format("{0}\n{1}", ex.Source, ex.Message), Msg_Title);
-                    flag = false;
+                    isComplete = false;
                 }
-                return flag;
+                return isComplete;
             }
 
             public abstract Appl_TableKey Get_TableKey(SolvoRio.ZallaZo.Journey.JourneyTrx.MultiPO _Info);
@@ -408,7 +408,7 @@ namespace SolvoRio.PellaRa.Journey
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, SolvoRio.ZallaZo.Journey.JourneyTrx.Remark _Info)
             {
-                bool flag = false;
+                bool isComplete = false;
                 _Key = Set_TableKey(_Key);
                 _DBLayer.SQL_Table = _Key.TableName;
                 string action = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
@@ -436,18 +436,18 @@ namespace SolvoRio.PellaRa.Journey
                         }
                     }
                     if (!Update_DBAdapter(_DBLayer))
-                        flag = false;
+                        isComplete = false;
                     else
-                        flag = true;
+                        isComplete = true;
                 }
                 catch (Exception ex)
                 {
                     // This adapter has no Msg_Title field and uses a fixed caption for its error
                     // box.
                     MessageBox.Show(string.Format("{0}\n{1}", ex.Source, ex.Message), "Remark Table Info");
-                    flag = false;
+                    isComplete = false;
                 }
-                return flag;
+                return isComplete;
             }
 
             public abstract Appl_TableKey Get_TableKey(SolvoRio.ZallaZo.Journey.JourneyTrx.Remark _Info);

@@ -146,10 +146,10 @@ namespace SolvoRio.PellaRa.uCustoms
                 _DBLayer.SQL_Table = _Key.TableName;
 
                 // Runs outside the try, so its exceptions reach the caller without a message box.
-                string ST = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
+                string RecordType = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
                 try
                 {
-                    if (ST == "NEW")
+                    if (RecordType == "NEW")
                     {
                         DataRow NewRow     = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].NewRow();
                         Save_TableRow(NewRow, _Info);

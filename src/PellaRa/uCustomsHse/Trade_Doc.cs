@@ -146,7 +146,7 @@ namespace SolvoRio.PellaRa.uCustomsHse
             /// </summary>
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, Field_Name _Info)
                {
-                bool rBool = false;
+                bool Result = false;
                 _Key = Set_TableKey(_Key);
 
                 // SQL_Table must be set before Check_RecordExist and the table lookups, which all
@@ -186,21 +186,21 @@ namespace SolvoRio.PellaRa.uCustomsHse
 
                     if (!Update_DBAdapter(_DBLayer))
                        {
-                        rBool = false;
+                        Result = false;
                        }
                     else
                        {
-                        rBool = true; /* Update good ! */
+                        Result = true; /* Update good ! */
                        }
                    }
 
                 catch (Exception ex)
                    {
                     System.Windows.Forms.MessageBox.Show(string.Format("{0}\n{1}", ex.Source, ex.Message), Msg_Title);
-                    rBool = false;  /* Update unsuccessful ! */
+                    Result = false;  /* Update unsuccessful ! */
                    }
 
-                return rBool;
+                return Result;
                 }
 
             /// <summary>

@@ -100,7 +100,7 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
             /// </summary>
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, Entity_FieldName _Info)
                {
-                bool rBool = false;
+                bool Result = false;
                 _Key = Set_TableKey(_Key);
                 
                 // SQL_Table must be set before Check_RecordExist and before the table lookups
@@ -142,11 +142,11 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
 
                     if (!Update_DBAdapter(_DBLayer))
                        {
-                        rBool = false;
+                        Result = false;
                        }
                     else
                        {
-                        rBool = true; /* Update good ! */
+                        Result = true; /* Update good ! */
                        }
                    }
 
@@ -156,10 +156,10 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
                     // Because this uses Windows Forms, the call expects to run where a message box
                     // can be shown.
                     System.Windows.Forms.MessageBox.Show(string.Format("{0}\n{1}", ex.Source, ex.Message), Msg_Title);
-                    rBool = false;  /* Update unsuccessful ! */
+                    Result = false;  /* Update unsuccessful ! */
                    }
 
-                return rBool;
+                return Result;
                 }
 
             /// <summary>
@@ -245,7 +245,7 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
             /// </summary>
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, Entity_FieldName _Info)
                {
-                bool rBool = false;
+                bool Result = false;
                 _Key = Set_TableKey(_Key);
 
                 // Set before the existence check, which receives the same layer by ref.
@@ -282,21 +282,21 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
 
                     if (!Update_DBAdapter(_DBLayer))
                        {
-                        rBool = false;
+                        Result = false;
                        }
                     else
                        {
-                        rBool = true; /* Update good ! */
+                        Result = true; /* Update good ! */
                        }
                    }
 
                 catch (Exception ex)
                    {
                     System.Windows.Forms.MessageBox.Show(string.Format("{0}\n{1}", ex.Source, ex.Message), "Remark Table Info");
-                    rBool = false;  /* Update unsuccessful ! */
+                    Result = false;  /* Update unsuccessful ! */
                    }
 
-                return rBool;
+                return Result;
                 }
 
             public abstract void Save_TableRow(DataRow dr, Entity_FieldName _Info);
@@ -403,7 +403,7 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
             /// </summary>
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, Entity_FieldName _Info)
                {
-                bool rBool = false;
+                bool Result = false;
                 _Key = Set_TableKey(_Key);
 
                 // Set before the existence check, which receives the same layer by ref.
@@ -440,21 +440,21 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
 
                     if (!Update_DBAdapter(_DBLayer))
                        {
-                        rBool = false;
+                        Result = false;
                        }
                     else
                        {
-                        rBool = true; /* Update good ! */
+                        Result = true; /* Update good ! */
                        }
                    }
 
                 catch (Exception ex)
                    {
                     System.Windows.Forms.MessageBox.Show(string.Format("{0}\n{1}", ex.Source, ex.Message), string.Format("{0} Info", Msg_Title));
-                    rBool = false;  /* Update unsuccessful ! */
+                    Result = false;  /* Update unsuccessful ! */
                    }
 
-                return rBool;
+                return Result;
                 }
 
             public abstract void Save_TableRow(DataRow dr, Entity_FieldName _Info);
