@@ -41,8 +41,7 @@ namespace SolvoRio.PellaRa.EMS_House
                     drow = null;
                 }
                 //Update to structure .....
-                Item_DG _Info = Update_FieldName(drow);
-                return _Info;
+                return Update_FieldName(drow);
             }
 
             /// <summary>

@@ -42,8 +42,7 @@ namespace SolvoRio.PellaRa.EMS_House
                     drow = null;
                 }
                 //Update to structure .....
-                ItemCargo _Info = Update_FieldName(drow);
-                return _Info;
+                return Update_FieldName(drow);
             }
 
             /// <summary>

@@ -44,8 +44,7 @@ namespace SolvoRio.PellaRa.EMS_House
                     drow = null;
                 }
                 //Update to structure .....
-                Header_MFT _Info = Update_FieldName(drow);
-                return _Info;
+                return Update_FieldName(drow);
             }
 
             /// <summary>

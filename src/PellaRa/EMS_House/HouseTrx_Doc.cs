@@ -40,9 +40,7 @@ namespace SolvoRio.PellaRa.EMS_House
 
                 DataRow[] SrcArr = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 DataRow dr = SrcArr.Length > 0 ? SrcArr[0] : null;
-                HouseDoc_Trx.HeaderInfo _Entity_FieldName = Update_FieldName(dr);
-
-                return _Entity_FieldName;
+                return Update_FieldName(dr);
                 }
 
             /// <summary>
@@ -136,9 +134,7 @@ namespace SolvoRio.PellaRa.EMS_House
 
                 DataRow[] SrcArr = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 DataRow dr = SrcArr.Length > 0 ? SrcArr[0] : null;
-                HouseDoc_Trx.ShipCargo _Entity_FieldName = Update_FieldName(dr);
-
-                return _Entity_FieldName;
+                return Update_FieldName(dr);
                 }
 
             /// <summary>

@@ -50,8 +50,7 @@ namespace SolvoRio.PellaRa.EMS_Ocean
                 // Update_FieldName override must accept a null row.
                 DataRow dr = dr_List.Length != 0 ? dr_List[0] : null;
                 
-                SolvoRio.ZallaZo.EMS_Ocean.MFT_Trx.HeaderTrx _Info = Update_FieldName(dr);
-                return _Info;
+                return Update_FieldName(dr);
             }
 
             /// <summary>
@@ -311,8 +310,7 @@ namespace SolvoRio.PellaRa.EMS_Ocean
                 DataRow[] dr_List = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 DataRow dr = dr_List.Length != 0 ? dr_List[0] : null;
 
-                SolvoRio.ZallaZo.EMS_Ocean.MFT_Trx.RectifyTrx _Info = Update_FieldName(dr);
-                return _Info;
+                return Update_FieldName(dr);
             }
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, SolvoRio.ZallaZo.EMS_Ocean.MFT_Trx.RectifyTrx _Info)

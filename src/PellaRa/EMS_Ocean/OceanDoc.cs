@@ -42,9 +42,7 @@ namespace SolvoRio.PellaRa.EMS_Ocean
         Rows = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
         var dr = Rows.Length != 0 ? Rows[0] : null;
 
-        ZallaZo.EMS_Ocean.OceanDoc.HeaderTrx _Info = Update_FieldName(dr);
-
-        return _Info;
+        return Update_FieldName(dr);
       }
 
       /// <summary>
@@ -133,9 +131,7 @@ namespace SolvoRio.PellaRa.EMS_Ocean
         Rows = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
         var dr = Rows.Length != 0 ? Rows[0] : null;
 
-        ZallaZo.EMS_Ocean.OceanDoc.Item_DocHeader _Info = Update_FieldName(dr);
-
-        return _Info;
+        return Update_FieldName(dr);
       }
 
       /// <summary>
@@ -220,9 +216,7 @@ namespace SolvoRio.PellaRa.EMS_Ocean
         Rows = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
         var dr = Rows.Length != 0 ? Rows[0] : null;
 
-        ZallaZo.EMS_Share.JobTrx.Vehicle _Info = Update_FieldName(dr);
-
-        return _Info;
+        return Update_FieldName(dr);
       }
 
       /// <summary>
@@ -307,9 +301,7 @@ namespace SolvoRio.PellaRa.EMS_Ocean
         Rows = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
         var dr = Rows.Length != 0 ? Rows[0] : null;
 
-        ZallaZo.EMS_Share.JobTrx.Container _Info = Update_FieldName(dr);
-
-        return _Info;
+        return Update_FieldName(dr);
       }
 
       /// <summary>

@@ -41,9 +41,7 @@ namespace SolvoRio.PellaRa.EMS_Ocean
         Rows = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
         var dr = Rows.Length != 0 ? Rows[0] : null;
 
-        ZallaZo.EMS_Ocean.OceanDoc_Trx.ShipmentCargo _Info = Update_FieldName(dr);
-
-        return _Info;
+        return Update_FieldName(dr);
       }
 
       /// <summary>

@@ -42,9 +42,7 @@ namespace SolvoRio.PellaRa.EMS_Ocean
         Rows = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
         var dr = Rows.Length != 0 ? Rows[0] : null;
 
-        ZallaZo.EMS_Ocean.RectifyTrx.AmendTrx _Info = Update_FieldName(dr);
-
-        return _Info;
+        return Update_FieldName(dr);
       }
 
       /// <summary>
@@ -131,9 +129,7 @@ namespace SolvoRio.PellaRa.EMS_Ocean
         Rows = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
         var dr = Rows.Length != 0 ? Rows[0] : null;
 
-        ZallaZo.EMS_Ocean.RectifyTrx.AmendExtra _Info = Update_FieldName(dr);
-
-        return _Info;
+        return Update_FieldName(dr);
       }
 
       /// <summary>

@@ -37,9 +37,7 @@ namespace SolvoRio.PellaRa.EMS_Share
             DataRow[] SArray  = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
             DataRow   Sel_Row = SArray.Length == 0 ? null : SArray[0];
 
-            Repl_Cancel Info = Update_FieldName(Sel_Row);
-
-            return Info;
+            return Update_FieldName(Sel_Row);
         }
 
         /// <summary>

@@ -48,8 +48,7 @@ namespace SolvoRio.PellaRa.EMS_Share
                 // Update_FieldName, which must handle it.
                 DataRow dr = dr_List.Length != 0 ? dr_List[0] : null;
                 
-                SolvoRio.ZallaZo.EMS_Ocean.RectifyTrx.Correction _Info = Update_FieldName(dr);
-                return _Info;
+                return Update_FieldName(dr);
             }
 
             /// <summary>
@@ -140,8 +139,7 @@ namespace SolvoRio.PellaRa.EMS_Share
                 DataRow[] dr_List = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 DataRow dr = dr_List.Length != 0 ? dr_List[0] : null;
  
-                SolvoRio.ZallaZo.EMS_Share.RectifyTrx.Amend_Header _Info = Update_FieldName(dr);
-                return _Info;
+                return Update_FieldName(dr);
             }
 
             /// <summary>
@@ -225,8 +223,7 @@ namespace SolvoRio.PellaRa.EMS_Share
                 DataRow[] dr_List = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 DataRow dr = dr_List.Length != 0 ? dr_List[0] : null;
 
-                SolvoRio.ZallaZo.EMS_Share.RectifyTrx.Amend_Extra _Info = Update_FieldName(dr);
-                return _Info;
+                return Update_FieldName(dr);
             }
 
             /// <summary>
@@ -311,8 +308,7 @@ namespace SolvoRio.PellaRa.EMS_Share
                 DataRow[] dr_List = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 DataRow dr = dr_List.Length != 0 ? dr_List[0] : null;
                 
-                SolvoRio.ZallaZo.EMS_Share.RectifyTrx.Cancel_Header _Info = Update_FieldName(dr);
-                return _Info;
+                return Update_FieldName(dr);
             }
 
             /// <summary>
@@ -394,8 +390,7 @@ namespace SolvoRio.PellaRa.EMS_Share
             // Only the first match is used. With none, Update_FieldName gets null.
             DataRow dr = dr_List.Length != 0 ? dr_List[0] : null;
 
-            SolvoRio.ZallaZo.EMS_Share.Resp_Trx.RespMsg _Info = Update_FieldName(dr);
-            return _Info;
+            return Update_FieldName(dr);
         }
         
         /// <summary>

@@ -45,8 +45,7 @@ namespace SolvoRio.PellaRa.Journey
                 // is passed on, so Update_FieldName must accept a null row.
                 DataRow dr = (sc_Rows.Length > 0) ? sc_Rows[0] : null;
 
-                ZallaZo.Journey.RectifyTrx.Correction res = Update_FieldName(dr);
-                return res;
+                return Update_FieldName(dr);
             }
 
             /// <summary>

@@ -44,9 +44,7 @@ namespace SolvoRio.PellaRa.Journey
 				DataRow[] drfind = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
 				DataRow dr = (drfind.Length != 0) ? drfind[0] : null;
 
-				FOT_SOC _Info = Update_FieldName(dr);
-
-                return _Info;
+				return Update_FieldName(dr);
             }
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref SolvoRio.Library.DBLayer.DBLayer_Value _DBLayer, FOT_SOC _Info)
@@ -141,9 +139,7 @@ namespace SolvoRio.PellaRa.Journey
 				DataRow[] drfind = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
 				DataRow dr = (drfind.Length != 0) ? drfind[0] : null;
 
-				Attach_File _Info = Update_FieldName(dr);
-
-                return _Info;
+				return Update_FieldName(dr);
             }
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref SolvoRio.Library.DBLayer.DBLayer_Value _DBLayer, Attach_File _Info)

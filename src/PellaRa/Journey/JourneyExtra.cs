@@ -42,8 +42,7 @@ namespace SolvoRio.PellaRa.Journey
                 // must handle it.
                 DataRow dr = (sc_Rows.Length > 0) ? sc_Rows[0] : null;
 
-                ZallaZo.Journey.VesselTrip.Slot_Agent res = Update_FieldName(dr);
-                return res;
+                return Update_FieldName(dr);
             }
 
             /// <summary>

@@ -44,8 +44,7 @@ namespace SolvoRio.PellaRa.Journey
                 // When nothing matches, a null row is handed to Update_FieldName, so every
                 // implementation must accept null and return an empty or default record.
                 DataRow dr = rowArray.Length > 0 ? rowArray[0] : null;
-                SolvoRio.ZallaZo.Journey.JourneyTrx.Arrival arrival = Update_FieldName(dr);
-                return arrival;
+                return Update_FieldName(dr);
             }
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, SolvoRio.ZallaZo.Journey.JourneyTrx.Arrival _Info)
@@ -122,8 +121,7 @@ namespace SolvoRio.PellaRa.Journey
                 DataRow[] rowArray = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 // No match gives a null row, which Update_FieldName must handle.
                 DataRow dr = rowArray.Length > 0 ? rowArray[0] : null;
-                SolvoRio.ZallaZo.Journey.JourneyTrx.ExtraInfo extraInfo = Update_FieldName(dr);
-                return extraInfo;
+                return Update_FieldName(dr);
             }
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, SolvoRio.ZallaZo.Journey.JourneyTrx.ExtraInfo _Info)
@@ -193,8 +191,7 @@ namespace SolvoRio.PellaRa.Journey
                 _Key = Set_TableKey(_Key);
                 DataRow[] rowArray = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 DataRow dr = rowArray.Length > 0 ? rowArray[0] : null;
-                SolvoRio.ZallaZo.Journey.JourneyTrx.HeaderInfo headerInfo = Update_FieldName(dr);
-                return headerInfo;
+                return Update_FieldName(dr);
             }
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, SolvoRio.ZallaZo.Journey.JourneyTrx.HeaderInfo _Info)
@@ -264,8 +261,7 @@ namespace SolvoRio.PellaRa.Journey
                 _Key = Set_TableKey(_Key);
                 DataRow[] rowArray = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 DataRow dr = rowArray.Length > 0 ? rowArray[0] : null;
-                SolvoRio.ZallaZo.Journey.JourneyTrx.LastCall lastCall = Update_FieldName(dr);
-                return lastCall;
+                return Update_FieldName(dr);
             }
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, SolvoRio.ZallaZo.Journey.JourneyTrx.LastCall _Info)
@@ -333,8 +329,7 @@ namespace SolvoRio.PellaRa.Journey
                 _Key = Set_TableKey(_Key);
                 DataRow[] rowArray = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 DataRow dr = rowArray.Length > 0 ? rowArray[0] : null;
-                SolvoRio.ZallaZo.Journey.JourneyTrx.MultiPO multiPo = Update_FieldName(dr);
-                return multiPo;
+                return Update_FieldName(dr);
             }
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, SolvoRio.ZallaZo.Journey.JourneyTrx.MultiPO _Info)
@@ -402,8 +397,7 @@ namespace SolvoRio.PellaRa.Journey
                 _Key = Set_TableKey(_Key);
                 DataRow[] rowArray = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 DataRow dr = rowArray.Length > 0 ? rowArray[0] : null;
-                SolvoRio.ZallaZo.Journey.JourneyTrx.Remark remark = Update_FieldName(dr);
-                return remark;
+                return Update_FieldName(dr);
             }
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, SolvoRio.ZallaZo.Journey.JourneyTrx.Remark _Info)

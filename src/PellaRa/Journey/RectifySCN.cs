@@ -45,9 +45,7 @@ namespace SolvoRio.PellaRa.Journey
 
                 DataRow[] drfind = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 DataRow dr = (drfind.Length != 0) ? drfind[0] : null;
-				Amend_SCN _Info = Update_FieldName(dr);
-
-				return _Info;
+				return Update_FieldName(dr);
             }
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref SolvoRio.Library.DBLayer.DBLayer_Value _DBLayer, Amend_SCN _Info)

@@ -44,8 +44,7 @@ namespace SolvoRio.PellaRa.Journey
                 // cope with it.
                 DataRow dr = (sc_Rows.Length > 0) ? sc_Rows[0] : null;
 
-                ZallaZo.EMS_Share.TrxClass.SubmitTrx res = Update_FieldName(dr);
-                return res;
+                return Update_FieldName(dr);
             }
 
             /// <summary>

@@ -42,8 +42,7 @@ namespace SolvoRio.PellaRa.Journey
                 // Update_FieldName must accept it.
                 DataRow dr = (sc_Rows.Length > 0) ? sc_Rows[0] : null;
 
-                ZallaZo.Journey.TrackTrx.SCN_eTrack res = Update_FieldName(dr);
-                return res;
+                return Update_FieldName(dr);
             }
 
             /// <summary>
@@ -141,8 +140,7 @@ namespace SolvoRio.PellaRa.Journey
                 // Extra matches are ignored. An empty result hands null to Update_FieldName.
                 DataRow dr = (sc_Rows.Length > 0) ? sc_Rows[0] : null;
 
-                ZallaZo.Journey.TrackTrx.Control_SCN res = Update_FieldName(dr);
-                return res;
+                return Update_FieldName(dr);
             }
 
             /// <summary>

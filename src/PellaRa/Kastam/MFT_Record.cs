@@ -150,9 +150,7 @@ namespace SolvoRio.PellaRa.Kastam
         Rows = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
         var dr = Rows.Length != 0 ? Rows[0] : null;
 
-        Field_Name _Info = Update_FieldName(dr);
-
-        return _Info;
+        return Update_FieldName(dr);
       }
 
       /// <summary>

@@ -41,8 +41,7 @@ namespace SolvoRio.PellaRa.KastamHse
                     drow = null;
                 }
                 //Update to structure .....
-                Field_Name _Info = Update_FieldName(drow);
-                return _Info;
+                return Update_FieldName(drow);
             }
 
             /// <summary>

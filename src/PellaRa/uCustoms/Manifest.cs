@@ -110,9 +110,7 @@ namespace SolvoRio.PellaRa.uCustoms
 
                 DataRow[] drfind = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 DataRow dr = (drfind.Length != 0) ? drfind[0] : null;
-				Entity_FieldName _Info = Update_FieldName(dr);
-
-				return _Info;
+				return Update_FieldName(dr);
             }
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref SolvoRio.Library.DBLayer.DBLayer_Value _DBLayer, Entity_FieldName _Info)

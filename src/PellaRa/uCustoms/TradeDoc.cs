@@ -133,9 +133,7 @@ namespace SolvoRio.PellaRa.uCustoms
 
                 DataRow[] drfind = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 DataRow dr = (drfind.Length != 0) ? drfind[0] : null;
-				Field_Name _Info = Update_FieldName(dr);
-
-				return _Info;
+				return Update_FieldName(dr);
             }
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref SolvoRio.Library.DBLayer.DBLayer_Value _DBLayer, Field_Name _Info)
@@ -277,9 +275,7 @@ namespace SolvoRio.PellaRa.uCustoms
                 // The first match wins. When there is no match, null goes to Update_FieldName.
                 DataRow[] drfind = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 DataRow dr = (drfind.Length != 0) ? drfind[0] : null;
-				Field_Name _Info = Update_FieldName(dr);
-
-				return _Info;
+				return Update_FieldName(dr);
             }
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref SolvoRio.Library.DBLayer.DBLayer_Value _DBLayer, Field_Name _Info)
@@ -440,9 +436,7 @@ namespace SolvoRio.PellaRa.uCustoms
                 // to Update_FieldName.
                 DataRow[] drfind = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 DataRow dr = (drfind.Length != 0) ? drfind[0] : null;
-				Field_Name _Info = Update_FieldName(dr);
-
-				return _Info;
+				return Update_FieldName(dr);
             }
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref SolvoRio.Library.DBLayer.DBLayer_Value _DBLayer, Field_Name _Info)
@@ -581,9 +575,7 @@ namespace SolvoRio.PellaRa.uCustoms
                 // null.
                 DataRow[] drfind = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 DataRow dr = (drfind.Length != 0) ? drfind[0] : null;
-				Field_Name _Info = Update_FieldName(dr);
-
-				return _Info;
+				return Update_FieldName(dr);
             }
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref SolvoRio.Library.DBLayer.DBLayer_Value _DBLayer, Field_Name _Info)

@@ -125,9 +125,7 @@ namespace SolvoRio.PellaRa.uCustoms
                 DataRow[] SArray  = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 DataRow   Sel_Row = SArray.Length == 0 ? null : SArray[0];
 
-                xxxEMS_Share.JourneySCN.Field_Name Info = Update_FieldName(Sel_Row);
-
-                return Info;
+                return Update_FieldName(Sel_Row);
             }
 
             /// <summary>

@@ -135,9 +135,7 @@ namespace SolvoRio.PellaRa.uCustomsHse
 
                 DataRow[] SrcArr = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 DataRow dr = SrcArr.Length > 0 ? SrcArr[0] : null;
-                Field_Name _Field_Name = Update_FieldName(dr);
-
-                return _Field_Name;
+                return Update_FieldName(dr);
                 }
 
             /// <summary>

@@ -117,9 +117,7 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
 
 			DataRow dr = (drs.Length != 0) ? drs[0] : null;
 			
-			Entity_FieldName Result = Update_FieldName(dr);
-
-			return Result;
+			return Update_FieldName(dr);
 		}
 
 

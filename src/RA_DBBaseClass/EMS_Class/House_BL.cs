@@ -122,9 +122,7 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
 
                 DataRow dr = (drs.Length != 0) ? drs[0] : null;
 
-                Entity_FieldName Result = Update_FieldName(dr);
-
-                return Result;
+                return Update_FieldName(dr);
             }
 
             public bool SaveRecord_DBAdapter(Appl_TableKey _Key, ref DBLayer_Value _DBLayer, Entity_FieldName _Info)
@@ -337,9 +335,7 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
 
                 DataRow dr = (drs.Length != 0) ? drs[0] : null;
 
-                Entity_FieldName Result = Update_FieldName(dr);
-
-                return Result;
+                return Update_FieldName(dr);
             }
 
 
@@ -523,9 +519,7 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
 
                 DataRow dr = (drs.Length != 0) ? drs[0] : null;
 
-                Entity_FieldName Result = Update_FieldName(dr);
-
-                return Result;
+                return Update_FieldName(dr);
             }
             
 

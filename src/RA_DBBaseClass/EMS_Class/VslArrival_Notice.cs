@@ -88,9 +88,7 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
 
                 DataRow[] SrcArr = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 DataRow dr = SrcArr.Length > 0 ? SrcArr[0] : null;
-                Entity_FieldName _Entity_FieldName = Update_FieldName(dr);
-
-                return _Entity_FieldName;
+                return Update_FieldName(dr);
                 }
 
             /// <summary>
@@ -234,9 +232,7 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
 
                 DataRow[] SrcArr = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 DataRow dr = SrcArr.Length > 0 ? SrcArr[0] : null;
-                Entity_FieldName _Entity_FieldName = Update_FieldName(dr);
-
-                return _Entity_FieldName;
+                return Update_FieldName(dr);
                 }
 
             /// <summary>
@@ -392,9 +388,7 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
 
                 DataRow[] SrcArr = DBDataset.Tables[_Key.TableName].Select(_Key.SeekKey);
                 DataRow dr = SrcArr.Length > 0 ? SrcArr[0] : null;
-                Entity_FieldName _Entity_FieldName = Update_FieldName(dr);
-
-                return _Entity_FieldName;
+                return Update_FieldName(dr);
                 }
 
             /// <summary>

@@ -105,9 +105,7 @@ namespace SolvoRio.RA_DBBaseClass.Host_Center
 
 			DataRow dr = (drs.Length != 0) ? drs[0] : null;
 			
-			Entity_FieldName Result = Update_FieldName(dr);
-
-			return Result;
+			return Update_FieldName(dr);
 		}
 
 

@@ -99,8 +99,6 @@ namespace SolvoRio.ZallaZo.uCustomsDoc
         /// </summary>
         public Field_Name Fetch_Record(Library_Resources.Appl_TableKey _Key, System.Data.DataSet DBDataset)
         {
-            Amend_TradeDoc.Field_Name get_Value;
-
             System.Data.DataRow dr;
 
             _Key = Set_TableKey(_Key);
@@ -116,9 +114,7 @@ namespace SolvoRio.ZallaZo.uCustomsDoc
                 dr = null;
 
 
-            get_Value = Update_FieldName(dr);
-
-            return get_Value;
+            return Update_FieldName(dr);
         }
 
 
@@ -128,10 +124,10 @@ namespace SolvoRio.ZallaZo.uCustomsDoc
         /// </summary>
         public bool SaveRecord_DBAdapter(Library_Resources.Appl_TableKey _Key, ref DBLayer_Value _DBLayer, Amend_TradeDoc.Field_Name _Info)
         {
-            bool get_Value;
+            bool Result;
             string Save_Type;
 
-            get_Value = false;
+            Result = false;
 
             _Key = Set_TableKey(_Key);
 
@@ -176,11 +172,11 @@ namespace SolvoRio.ZallaZo.uCustomsDoc
                 // showing any message.
                 if (Update_DBAdapter(_DBLayer) == false)
                 {
-                    get_Value = false;
-                    return get_Value;
+                    Result = false;
+                    return Result;
                 }
 
-                get_Value = true;
+                Result = true;
             }
             catch (Exception ex)
             {
@@ -188,10 +184,10 @@ namespace SolvoRio.ZallaZo.uCustomsDoc
                 // reported as false; it is not rethrown.
                 System.Windows.Forms.MessageBox.Show(String.Format("{0}\n{1}", ex.Source, ex.Message), Msg_Title);
 
-                get_Value = false;
+                Result = false;
             }
 
-            return get_Value;
+            return Result;
         }
 
     }

@@ -140,8 +140,6 @@ namespace SolvoRio.ZallaZo.uCustomsDoc
 
         public Field_Name Fetch_Record(Library_Resources.Appl_TableKey _Key, System.Data.DataSet DBDataset)
         {
-            Cancel_TradeDoc.Field_Name get_Value;
-
             System.Data.DataRow dr;
 
             // The key is normalised through Set_TableKey first, so TableName and SeekKey are
@@ -158,9 +156,7 @@ namespace SolvoRio.ZallaZo.uCustomsDoc
             else
                 dr = null;
 
-            get_Value = Update_FieldName(dr);
-
-            return get_Value;
+            return Update_FieldName(dr);
         }
 
 
@@ -170,10 +166,10 @@ namespace SolvoRio.ZallaZo.uCustomsDoc
         /// </summary>
         public bool SaveRecord_DBAdapter(Library_Resources.Appl_TableKey _Key, ref DBLayer_Value _DBLayer, Cancel_TradeDoc.Field_Name _Info)
         {
-            bool get_Value;
+            bool Result;
             string Save_Type;
 
-            get_Value = false;
+            Result = false;
 
             _Key = Set_TableKey(_Key);
 
@@ -218,11 +214,11 @@ namespace SolvoRio.ZallaZo.uCustomsDoc
                 // message is shown here.
                 if (Update_DBAdapter(_DBLayer) == false)
                 {
-                    get_Value = false;
-                    return get_Value;
+                    Result = false;
+                    return Result;
                 }
 
-                get_Value = true;
+                Result = true;
             }
             catch (Exception ex)
             {
@@ -230,10 +226,10 @@ namespace SolvoRio.ZallaZo.uCustomsDoc
                 // and the method then returns false instead of throwing.
                 System.Windows.Forms.MessageBox.Show(String.Format("{0}\n{1}", ex.Source, ex.Message), Msg_Title);
 
-                get_Value = false;
+                Result = false;
             }
 
-            return get_Value;
+            return Result;
         }
 
     }
