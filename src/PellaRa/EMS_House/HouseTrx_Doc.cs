@@ -54,12 +54,11 @@ namespace SolvoRio.PellaRa.EMS_House
 
                 // Set before the existence check and the table lookups, which read it.
                 _DBLayer.SQL_Table = _Key.TableName;
-                bool _Exist = Check_RecordExist(_Key, ref _DBLayer);
-                string _DMode = _Exist ? "EDIT" : "NEW";
+                string _EditMode = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
 
                 try
                    {
-                    if (_DMode == "NEW")
+                    if (_EditMode == "NEW")
                        {
                         DataRow dr = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].NewRow();
                         Save_TableRow(dr, _Info);
@@ -148,12 +147,11 @@ namespace SolvoRio.PellaRa.EMS_House
 
                 // Set before the existence check and the table lookups, which read it.
                 _DBLayer.SQL_Table = _Key.TableName;
-                bool _Exist = Check_RecordExist(_Key, ref _DBLayer);
-                string _DMode = _Exist ? "EDIT" : "NEW";
+                string _EditMode = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
 
                 try
                    {
-                    if (_DMode == "NEW")
+                    if (_EditMode == "NEW")
                        {
                         DataRow dr = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].NewRow();
                         Save_TableRow(dr, _Info);

@@ -150,12 +150,11 @@ namespace SolvoRio.PellaRa.uCustomsHse
                 // SQL_Table must be set before Check_RecordExist and the table lookups, which all
                 // read it.
                 _DBLayer.SQL_Table = _Key.TableName;
-                bool _Exist = Check_RecordExist(_Key, ref _DBLayer);
-                string _DMode = _Exist ? "EDIT" : "NEW";
+                string _EditMode = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
 
                 try
                    {
-                    if (_DMode == "NEW")
+                    if (_EditMode == "NEW")
                        {
                         // The row is filled before Rows.Add so it enters the table holding its key
                         // and values.

@@ -104,14 +104,13 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
                 // SQL_Table must be set before Check_RecordExist and before the table lookups
                 // below, since both read it from the same layer.
                 _DBLayer.SQL_Table = _Key.TableName;
-                bool _Exist = Check_RecordExist(_Key, ref _DBLayer);
-                string _DMode = _Exist ? "EDIT" : "NEW";
+                string _EditMode = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
 
                 try
                    {
                     // The row is filled by Save_TableRow before Rows.Add. This way it enters the
                     // table already holding the key and values rather than as an empty row.
-                    if (_DMode == "NEW")
+                    if (_EditMode == "NEW")
                        {
                         DataRow dr = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].NewRow();
                         Save_TableRow(dr, _Info);
@@ -246,12 +245,11 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
 
                 // Set before the existence check, which receives the same layer by ref.
                 _DBLayer.SQL_Table = _Key.TableName;
-                bool _Exist = Check_RecordExist(_Key, ref _DBLayer);
-                string _DMode = _Exist ? "EDIT" : "NEW";
+                string _EditMode = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
 
                 try
                    {
-                    if (_DMode == "NEW")
+                    if (_EditMode == "NEW")
                        {
                         DataRow dr = _DBLayer.DBDataset.Tables[_Key.TableName].NewRow();
                         Save_TableRow(dr, _Info);
@@ -402,12 +400,11 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
 
                 // Set before the existence check, which receives the same layer by ref.
                 _DBLayer.SQL_Table = _Key.TableName;
-                bool _Exist = Check_RecordExist(_Key, ref _DBLayer);
-                string _DMode = _Exist ? "EDIT" : "NEW";
+                string _EditMode = Check_RecordExist(_Key, ref _DBLayer) ? "EDIT" : "NEW";
 
                 try
                    {
-                    if (_DMode == "NEW")
+                    if (_EditMode == "NEW")
                        {
                         DataRow dr = _DBLayer.DBDataset.Tables[_Key.TableName].NewRow();
                         Save_TableRow(dr, _Info);
