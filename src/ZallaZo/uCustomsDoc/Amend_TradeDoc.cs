@@ -151,11 +151,11 @@ namespace SolvoRio.ZallaZo.uCustomsDoc
                 {
                     // The record was reported as existing, but the row may not be in the loaded
                     // dataset. If it is missing, a new row is added instead of failing.
-                    DataRow[] those = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
+                    DataRow[] found_rows = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
 
-                    if (those.Length > 0)
+                    if (found_rows.Length > 0)
                     {
-                        System.Data.DataRow old_row = those[0];
+                        System.Data.DataRow old_row = found_rows[0];
                         Save_TableRow(old_row, _Info);
                     }
                     else

@@ -193,11 +193,11 @@ namespace SolvoRio.ZallaZo.uCustomsDoc
                 {
                     // If the record is reported as existing but the row cannot be found locally,
                     // execution falls through to adding a new row, so the save still goes ahead.
-                    DataRow[] those = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
+                    DataRow[] found_rows = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
 
-                    if (those.Length > 0)
+                    if (found_rows.Length > 0)
                     {
-                        System.Data.DataRow old_row = those[0];
+                        System.Data.DataRow old_row = found_rows[0];
                         Save_TableRow(old_row, _Info);
                     }
                     else

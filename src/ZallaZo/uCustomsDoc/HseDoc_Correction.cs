@@ -134,11 +134,11 @@ namespace SolvoRio.ZallaZo.uCustomsDoc
                 else  
                 {
                     // If the row is expected but not found locally, a new row is added instead.
-                    DataRow[] those = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
+                    DataRow[] found_rows = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
 
-                    if (those.Length > 0)
+                    if (found_rows.Length > 0)
                     {
-                        System.Data.DataRow old_row = those[0];
+                        System.Data.DataRow old_row = found_rows[0];
                         Save_TableRow(old_row, _Info);
                     }
                     else
