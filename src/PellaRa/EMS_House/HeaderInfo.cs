@@ -75,8 +75,7 @@ namespace SolvoRio.PellaRa.EMS_House
                     else
                     {
                         // Retrieve Exist Dataset
-                        string SeekString = _Key.SeekKey;
-                        DataRow[] foundrow = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(SeekString);
+                        DataRow[] foundrow = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
                         // The record can be reported as existing without a matching local row. A
                         // new row is then added instead.
                         if (foundrow.Length != 0)

@@ -153,9 +153,7 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
                     }
                     else
                     {
-                        string SeekKey = _Key.SeekKey;
-
-                        DataRow[] drs = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(SeekKey);
+                        DataRow[] drs = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
 
                         if (drs.Length != 0)
                         {
@@ -367,9 +365,7 @@ namespace SolvoRio.RA_DBBaseClass.EMS_Class
                     }
                     else
                     {
-                        string SeekKey = _Key.SeekKey;
-
-                        DataRow[] drs = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(SeekKey);
+                        DataRow[] drs = _DBLayer.DBDataset.Tables[_DBLayer.SQL_Table].Select(_Key.SeekKey);
 
                         if (drs.Length != 0)
                         {
