@@ -47,9 +47,7 @@ namespace SolvoRio.ZallaZo.uCustomsDoc
 
             public Field_Name Init_Value()
             {
-                Field_Name Init_Field;
-
-                Init_Field = new Field_Name
+                return new Field_Name
                 {
                     BranchID = "",
 
@@ -74,8 +72,6 @@ namespace SolvoRio.ZallaZo.uCustomsDoc
                     By_UserID = "",
                     By_UserName = ""
                 };
-
-                return Init_Field;
             }
         }
 

@@ -71,9 +71,7 @@ namespace SolvoRio.ZallaZo.uCustomsDoc
             /// </summary>
             public Field_Name Init_Value()
             {
-                Field_Name News;
-
-                News = new Field_Name
+                return new Field_Name
                 {
                     BranchID = "",
 
@@ -117,8 +115,6 @@ namespace SolvoRio.ZallaZo.uCustomsDoc
                     By_UserID = "",
                     By_UserName = ""            
                 };
-
-                return News;
             }
         }
 

@@ -42,9 +42,7 @@ namespace SolvoRio.ZallaZo.uCustomsDoc
             /// </summary>
             public Field_Name Init_Value()
             {
-                Field_Name FieldName;
-
-                FieldName = new Field_Name
+                return new Field_Name
                 {
                     BranchID = "",
 
@@ -61,8 +59,6 @@ namespace SolvoRio.ZallaZo.uCustomsDoc
                     Trx_GUID = "",
                     Trx_JobNo = ""
                 };
-
-                return FieldName;
             }
         }
 
